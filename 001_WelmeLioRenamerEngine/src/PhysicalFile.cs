@@ -2,7 +2,6 @@ using System;
 using System.IO;
 
 using WelmeLio.Core.IO.FileTags;
-using WelmeLio.Core.Text.Serialisation.Shared;
 using LongPath = WelmeLio.Windows.API.LongPath;
 
 namespace WelmeLio.Renamer.Engine {

@@ -3,7 +3,6 @@ using WelmeLio.Core.Architecture.Logging.Extentions;
 using WelmeLio.Core.Architecture.Logging.Interface;
 using WelmeLio.Core.Architecture.Threading.Background;
 using WelmeLio.Core.IO.FileTags;
-using WelmeLio.Core.Text.Serialisation.Shared;
 using HundredMilesSoftware.UltraID3Lib;
 using ExifLib;
 using System;

@@ -10,7 +10,7 @@ using LongPath = WelmeLio.Windows.API.LongPath;
 namespace WelmeLio.Renamer.Engine.Job
 {
 	/// <summary>
-	/// Scans the session's root folder into its physical file list, either files (filter None) or
+	/// Scans the session's root folder into its physical file list, either files (filter Files) or
 	/// subfolders at the target depth (filter Directories).
 	/// </summary>
 	public class PhysicalFileRefresh
@@ -88,7 +88,7 @@ namespace WelmeLio.Renamer.Engine.Job
 				return;
 
 			// Load Files //
-			if (_fsfFilter == PhysicalFileCollection.FileSystemFilter.None)
+			if (_fsfFilter == PhysicalFileCollection.FileSystemFilter.Files)
 			{
 				try
 				{
@@ -123,7 +123,7 @@ namespace WelmeLio.Renamer.Engine.Job
 				return;
 
 			// Load Directories //
-			if (((_fsfFilter == PhysicalFileCollection.FileSystemFilter.None) && (intDepth <= intTargetDeapth))
+			if (((_fsfFilter == PhysicalFileCollection.FileSystemFilter.Files) && (intDepth <= intTargetDeapth))
 				|| ((_fsfFilter == PhysicalFileCollection.FileSystemFilter.Directories) && (intDepth <= intTargetDeapth)))
 			{
 				// A folder that cannot be listed is logged and skipped, and the scan goes on with
@@ -170,7 +170,7 @@ namespace WelmeLio.Renamer.Engine.Job
 
 			// Unlike the standard scanner, files are only taken while the depth is within the
 			// target.
-			var bScanFiles = ((_fsfFilter == PhysicalFileCollection.FileSystemFilter.None) && (intDepth <= intTargetDeapth));
+			var bScanFiles = ((_fsfFilter == PhysicalFileCollection.FileSystemFilter.Files) && (intDepth <= intTargetDeapth));
 			var bScanDir = ((_fsfFilter == PhysicalFileCollection.FileSystemFilter.Directories) && (intDepth <= intTargetDeapth));
 
 			try

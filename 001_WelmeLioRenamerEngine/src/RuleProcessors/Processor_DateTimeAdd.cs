@@ -64,8 +64,8 @@ namespace WelmeLio.Renamer.Engine.RuleProcessors
                 // padding
                 switch (m_ataAdd.TextAction)
                 {
-                    case AddTextAction.Action.Append:
-                    case AddTextAction.Action.Insert:
+                    case AddTextAction.Action.AddEnd:
+                    case AddTextAction.Action.AddFront:
                         // add padding text at start
                         if (!m_ataAdd.IsAtStart(strSource, m_sbBuffer.Length))
                         {

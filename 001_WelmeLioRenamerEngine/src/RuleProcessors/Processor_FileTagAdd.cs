@@ -2,7 +2,6 @@ namespace WelmeLio.Renamer.Engine.RuleProcessors
 {
     using WelmeLio.Core.IO.FileTags;
     using WelmeLio.Core.Text.Extensions;
-    using WelmeLio.Core.Text.Serialisation.Shared;
     using Rules;
     using System.Text;
     /// <summary>
@@ -60,8 +59,8 @@ namespace WelmeLio.Renamer.Engine.RuleProcessors
                     _sbBuffer.Append(strValue);
                     switch (_ataAdd.TextAction)
                     {
-                        case AddTextAction.Action.Append:
-                        case AddTextAction.Action.Insert:
+                        case AddTextAction.Action.AddEnd:
+                        case AddTextAction.Action.AddFront:
                             // add padding text at the front
                             if (!_ataAdd.IsAtStart(strSource, _sbBuffer.Length))
                             {

@@ -62,8 +62,8 @@ namespace WelmeLio.Renamer.Engine.RuleProcessors
             }
             switch (m_ataAdd.TextAction)
             {
-                case AddTextAction.Action.Insert:
-                case AddTextAction.Action.Append:
+                case AddTextAction.Action.AddFront:
+                case AddTextAction.Action.AddEnd:
                     if (!m_ataAdd.IsAtStart(strSource, m_sbBuffer.Length))
                     {   // add text to start
                         m_sbBuffer.Insert(0, m_strTextPadding);

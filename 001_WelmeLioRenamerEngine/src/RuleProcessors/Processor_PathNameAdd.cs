@@ -68,8 +68,8 @@ namespace WelmeLio.Renamer.Engine.RuleProcessors
 			// Now we need to add the final padding depending on the location.
 			switch (m_ataAdd.TextAction)
 			{
-				case Rules.AddTextAction.Action.Front:
-				case Rules.AddTextAction.Action.Custom:
+				case Rules.AddTextAction.Action.AddFront:
+				case Rules.AddTextAction.Action.AddEnd:
 					// Padding is only added on a side that has neighbouring text, so the result
 					// does not begin or end with padding.
 					if (!m_ataAdd.IsAtStart(strSource, m_sbBuffer.Length))

@@ -74,7 +74,7 @@ namespace WelmeLio.Renamer.Engine.RuleProcessors
 					strCharExp = @"[A-Za-z]";
 					strPre = @"[0-9]";
 					break;
-				case CharacterClass.Lower_Letters:
+				case CharacterClass.Lower_Case_Letters:
 					strCharExp = @"[a-z]";
 					strPre = @"[A-Z0-9]";
 					break;
@@ -82,7 +82,7 @@ namespace WelmeLio.Renamer.Engine.RuleProcessors
 					strCharExp = @"[0-9]";
 					strPre = @"[A-Za-z]";
 					break;
-				case CharacterClass.Punctuation:
+				case CharacterClass.Special_Characters:
 					strCharExp = @"[^A-Za-z0-9\s]";
 					strPre = @"[A-Za-z0-9\s]";
 					break;

@@ -28,17 +28,17 @@ namespace WelmeLio.Renamer.Engine.RuleProcessors
             int nCount = 0;
             switch (_reverseAction)
             {
-                case ReverseAction.All:
+                case ReverseAction.Everything:
                 default:
                     nStartIndex = 0;
                     nCount = strSource.Length;
                     break;
-                case ReverseAction.Front:
+                case ReverseAction.FromStart:
                     nStartIndex = _nOffset;
                     nCount = _nLength;
                     break;
-                case ReverseAction.End:
-                    // End counts the window back from the last character: with length 10, offset 2
+                case ReverseAction.FromEnd:
+                    // FromEnd counts the window back from the last character: with length 10, offset 2
                     // and length 3, the start is 10 - 2 - 3 = 5, so characters 5..7 are reversed.
                     nStartIndex = strSource.Length - _nOffset - _nLength;
                     nCount = _nLength;

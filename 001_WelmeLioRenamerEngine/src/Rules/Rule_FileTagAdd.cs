@@ -1,7 +1,6 @@
 using System.Text;
 using System.Xml.Serialization;
 using WelmeLio.Core.IO.FileTags;
-using WelmeLio.Core.Text.Serialisation.Shared;
 using WelmeLio.Renamer.Engine.RuleProcessors;
 
 namespace WelmeLio.Renamer.Engine.Rules

@@ -126,9 +126,9 @@ namespace WelmeLio.Renamer.Engine.Rules
 		{
 			sbTarget.Append( "Replace " );
 			// Plain text searches name no type, which gives "Replace 'a'  with 'b'".
-			if (m_soOptions != SearchOptions.Text )
+			if (m_soOptions != SearchOptions.Normal )
 				sbTarget.Append( " the " );
-			if (m_soOptions != SearchOptions.Text)
+			if (m_soOptions != SearchOptions.Normal)
 			{
 				// Other search types name themselves, for example "Replace  the X 'a'  with 'b'".
 				sbTarget.Append( m_soOptions );

@@ -11,6 +11,7 @@ using WelmeLio.Core;
 using WelmeLio.Core.Text;
 using Welmelio.Renamer.Engine.Bits;
 using Welmelio.Renamer.Engine.StartMethod;
+using Welmelio.Renamer.WinGUI;
 
 namespace WelmeLio.Renamer.WinGUI
 {
@@ -91,7 +92,7 @@ namespace WelmeLio.Renamer.WinGUI
 				parser.AddPath(s);
 
 			// Check for shortcuts
-			IList<ShortCut> lstShortCuts = parser.GetShortcuts();
+			IEnumerable<ShortCut> lstShortCuts = parser.GetShortcuts();
 			foreach (ShortCut sc in lstShortCuts)
 			{
 				fMain = FindRenameLocation(sc.DirectoryPath);

@@ -16,7 +16,7 @@ namespace WelmeLio.Renamer.WinGUI
         private int                   m_intMarkedChangeCount; // Number of marked files whose names are changed by the applied rules
         private bool                  m_bNewNamesUpdating;    // Determines if a new name is actually applied or not to a set of files
         private bool                  m_bHoldMarkChangedEvents; // True holds FileMarkedChanged events
-        private DRCFM.IconCache       m_fiIcons;              // Cache icon pool
+        private DRCFM.IconCache.IconCache m_fiIcons;              // Cache icon pool
         private System.Drawing.Image[] m_aimgState;            // Storage for the state images
 
         /// <summary>
@@ -69,16 +69,18 @@ namespace WelmeLio.Renamer.WinGUI
         {
             // One icon pool is shared by all rows, so rows call _GetFileIcon and _GetFolderIcon
             // rather than loading icons themselves.
-            m_fiIcons = new DRCFM.IconCache(false);
-            // Five images, indexed by the numeric value of RenameFile.Status, so the enum values
-            // must stay within 0..4 in this order.
-            m_aimgState = new System.Drawing.Image[5];
+            m_fiIcons = new DRCFM.IconCache.IconCache(false);
+            // One image per RenameFile.Status value, indexed by its numeric value, so the array is
+            // sized by Status.Count and the entries follow the enum order.
+            m_aimgState = new System.Drawing.Image[(int)RenameFile.Status.Count];
 
             m_aimgState[0] = Welmelio.Renamer.WinGUI.Properties.Resources.ArrangeSideBySideHS;
             m_aimgState[1] = Welmelio.Renamer.WinGUI.Properties.Resources.FormRunHS;
-            m_aimgState[2] = Welmelio.Renamer.WinGUI.Properties.Resources.ConflictHS;
-            m_aimgState[3] = Welmelio.Renamer.WinGUI.Properties.Resources.TaskHS;
-            m_aimgState[4] = Welmelio.Renamer.WinGUI.Properties.Resources.DeleteHS;
+            m_aimgState[2] = Welmelio.Renamer.WinGUI.Properties.Resources.FormRunHS;
+            m_aimgState[3] = Welmelio.Renamer.WinGUI.Properties.Resources.FormRunHS;
+            m_aimgState[4] = Welmelio.Renamer.WinGUI.Properties.Resources.ConflictHS;
+            m_aimgState[5] = Welmelio.Renamer.WinGUI.Properties.Resources.TaskHS;
+            m_aimgState[6] = Welmelio.Renamer.WinGUI.Properties.Resources.DeleteHS;
         }
 
         /// <summary>
@@ -304,7 +306,7 @@ namespace WelmeLio.Renamer.WinGUI
         /// </summary>
         internal System.Drawing.Image _GetStatusImage(RenameFile.Status stsFetch)
         {
-            // No range check: a status value outside 0..4 throws IndexOutOfRangeException.
+            // No range check: a status value outside 0..Count-1 throws IndexOutOfRangeException.
             return m_aimgState[(int)stsFetch];
         }
 
@@ -327,7 +329,7 @@ namespace WelmeLio.Renamer.WinGUI
         #region Rename File Event Handlers
         private void RenameFiles_BeforeRefresh(object sender, FileRefreshEventArgs e)
         {
-            // A full session refresh rebuilds the list from scratch; the RefreshFile Add events
+            // A full session refresh rebuilds the list from scratch; the RefreshFile PhysicalLoad events
             // that follow fill it again.
             Clear();
         }
@@ -336,11 +338,11 @@ namespace WelmeLio.Renamer.WinGUI
         {
             switch (e.Change)
             {
-                case FileUpdateType.Add:
+                case FileUpdateType.PhysicalLoad:
                     Add(new FileListView(e.Item));
                     break;
 
-                case FileUpdateType.Change:
+                case FileUpdateType.PhysicalRefresh:
                     FileListView frfvFind;
 
                     // The Tag set in InsertItem links a session file back to its row; files with
@@ -352,7 +354,7 @@ namespace WelmeLio.Renamer.WinGUI
                     }
                     break;
 
-                case FileUpdateType.Remove:
+                case FileUpdateType.PhysicalDelete:
                     FileListView frfvRemove;
 
                     frfvRemove = e.Item.Tag as FileListView;

@@ -154,7 +154,7 @@ namespace Welmelio.Renamer.Engine.StartMethod
                 // A negative depth adds no switch.
                 if (m_fsSource.PhysicalFiles.SubDirectoryDeapth > -1)
                 {
-                    sw.Write(@" /DEAPTH:");
+                    sw.Write(@" /DEPTH:");
                     sw.Write(m_fsSource.PhysicalFiles.SubDirectoryDeapth);
                 }
 

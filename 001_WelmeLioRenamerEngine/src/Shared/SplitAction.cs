@@ -1,0 +1,12 @@
+namespace Welmelio.Renamer.Engine.Shared;
+
+/// <summary>
+/// What is done with the parts of a split name.
+/// </summary>
+public enum SplitAction
+{
+    Swap,
+    Move,
+    Copy,
+    Delete
+}
