@@ -269,6 +269,12 @@ namespace WelmeLio.Renamer.Engine
             }
         }
 
+        internal void _FileRenameFailed(Exception expError)
+        {
+            NewNameState = Status.Renamed_Error;
+            _expLastError = expError;
+        }
+
         internal void _UpdateNewNameState()
         {
             _bUpdateState = true;

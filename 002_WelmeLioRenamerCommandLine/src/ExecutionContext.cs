@@ -5,7 +5,6 @@ using System.Diagnostics;
 using WelmeLio.Core.IO;
 using WelmeLio.ApplicationCore.Common.Exceptions;
 using WelmeLio.ApplicationCore.Console;
-using WelmeLio.Core.Architecture.Extensions;
 using WelmeLio.Core.Architecture.Threading.Background;
 
 using WelmeLio.Renamer.Engine;

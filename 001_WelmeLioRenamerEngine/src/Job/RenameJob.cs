@@ -70,6 +70,7 @@ namespace WelmeLio.Renamer.Engine.Job
 				WelmeLio.Core.Architecture.Logging.AppLog.Output.WriteError("Renaming file", excError);
 				// The error is kept for the caller and false is returned; nothing is thrown.
 				this.m_expError = excError;
+				this.m_rfSource._FileRenameFailed(excError);
 			}
 			return false;
 		}

@@ -109,9 +109,9 @@ namespace WelmeLio.Renamer.Engine.RuleProcessors
                     switch (m_rmMatch)
                     {
                         case Rule_DateTimeReplace.ReplaceMatch.DateTime:
-                            // Time is compared only when the action includes time; otherwise just
+                            // Time is compared only when the match includes time; otherwise just
                             // the calendar date must match.
-                            bDoFormat = m_bActionIncludeTime
+                            bDoFormat = m_bMatchIncludeTime
                                             ? dtDateTime == m_dtMatchDateTime
                                             : dtDateTime.Date == m_dtMatchDateTime.Date;
                             break;

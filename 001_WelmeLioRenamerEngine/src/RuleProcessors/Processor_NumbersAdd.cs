@@ -80,13 +80,13 @@ namespace WelmeLio.Renamer.Engine.RuleProcessors
         {
             // create output format string
             m_sbBuffer.Length = 0;
-            // Zero padding adds one extra digit: a padding of 2 gives "{0:000}", so 7 becomes
-            // "007".
+            // Zero padding is the minimum number of digits: a padding of 3 gives "{0:000}", so 7
+            // becomes "007".
             m_sbBuffer.Append("{0");
             if (m_nZeroPadding > 0)
             {
                 m_sbBuffer.Append(":");
-                m_sbBuffer.Append('0', m_nZeroPadding + 1);
+                m_sbBuffer.Append('0', m_nZeroPadding);
             }
             m_sbBuffer.Append("}");
             m_strFormat = m_sbBuffer.ToString();

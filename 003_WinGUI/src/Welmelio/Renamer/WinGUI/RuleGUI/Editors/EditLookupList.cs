@@ -21,6 +21,7 @@ using WelmeLio.Core.DynamicTable.GUI.Wizards.ImportWizard;
 using WelmeLio.Core.DynamicTable.DataOperation.Input;
 
 using Welmelio.Renamer.Engine.Shared;
+using WelmeLio.Renamer.WinGUI;
 
 using System;
 using System.Linq;

@@ -1,0 +1,51 @@
+using System;
+using System.Linq;
+using System.Threading;
+using Xunit;
+
+using WelmeLio.Renamer.Engine;
+using WelmeLio.Renamer.Engine.Rules;
+using Welmelio.Renamer.Engine.Shared;
+
+namespace Renamer.Tests
+{
+	/// <summary>Job 6: the threaded session the GUI uses computes the new names on its worker thread.</summary>
+	public class ThreadedSessionTests
+	{
+		private static readonly TimeSpan s_tsWait = TimeSpan.FromSeconds(20);
+
+		private static string NewNames(Session session)
+		{
+			return string.Join("|", Enumerable.Range(0, session.RenameFiles.Count).Select(i => session.RenameFiles[i].NewName).OrderBy(n => n, StringComparer.Ordinal));
+		}
+
+		[Fact]
+		public void WorkerThreadGivesTheDirectNamesAndRaisesTheEvents()
+		{
+			using (var t = new TempFolder())
+			{
+				t.File("b 2.txt");
+				t.File("a 1.txt");
+				var session = new Session(true, true);
+				var refreshed = new ManualResetEventSlim();
+				var named = new SemaphoreSlim(0);
+				int loaded = 0;
+				session.RefreshFile += (s, e) => Interlocked.Increment(ref loaded);
+				session.FileRefreshEnd += (s, e) => refreshed.Set();
+				// Passes that end before the scan has finished are not counted.
+				session.RulesApplyNamesEnd += (s, e) => { if (refreshed.IsSet) named.Release(); };
+
+				session.RuleSet = SessionRun.Rules(new Rule_NumbersRemove());
+				session.PhysicalFiles.RootDirectory = t.Path;
+				Assert.True(refreshed.Wait(s_tsWait) && named.Wait(s_tsWait));
+				Assert.Equal(2, loaded);
+				Assert.Equal("a.txt|b.txt", NewNames(session));
+
+				session.RuleSet = SessionRun.Rules(new Rule_NumbersRemove(), new Rule_ChangeCase { NewCase = CaseChange.Upper });
+				Assert.True(named.Wait(s_tsWait));
+				Assert.Equal(NewNames(SessionRun.Prepare(t.Path, SessionRun.Rules(new Rule_NumbersRemove(), new Rule_ChangeCase { NewCase = CaseChange.Upper }))), NewNames(session));
+				Assert.Equal("A.txt|B.txt", NewNames(session));
+			}
+		}
+	}
+}
