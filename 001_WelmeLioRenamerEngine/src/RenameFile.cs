@@ -266,6 +266,7 @@ namespace WelmeLio.Renamer.Engine
             else
             {
                 NewNameState = Status.Renamed;
+                _rfcOwner._ResetChangeCount();
             }
         }
 
@@ -273,6 +274,7 @@ namespace WelmeLio.Renamer.Engine
         {
             NewNameState = Status.Renamed_Error;
             _expLastError = expError;
+            _rfcOwner._ResetChangeCount();
         }
 
         internal void _UpdateNewNameState()

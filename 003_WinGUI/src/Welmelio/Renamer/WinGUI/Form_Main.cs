@@ -1,7 +1,9 @@
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 using WelmeLio.Core.Architecture.Threading.Background;
@@ -26,6 +28,7 @@ namespace Welmelio.Renamer.WinGUI
 		private bool m_bFilesLoading;		// True while the background thread refills the collection; the grid is unbound meanwhile
 		private bool m_bRenaming;			// True from the Rename press until its jobs have all run
 		private bool m_bFilterEdited;		// True when the filter box holds typed text not yet applied
+		private readonly ConditionalWeakTable<Icon, Bitmap> m_cwtIconImages = new ConditionalWeakTable<Icon, Bitmap>();
 
 		public Form_Main()
 		{
@@ -295,6 +298,18 @@ namespace Welmelio.Renamer.WinGUI
 			m_fsSession.StartRename(rjcRename, false);
 		}
 
+		private void dgvFiles_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+		{
+			// The rows give their file icons as Icon, while image cells paint an Image; each icon is
+			// drawn into a bitmap once.
+			Icon icnValue = e.Value as Icon;
+			if (icnValue != null)
+			{
+				e.Value = m_cwtIconImages.GetValue(icnValue, icnSource => icnSource.ToBitmap());
+				e.FormattingApplied = true;
+			}
+		}
+
 		private void dgvFiles_DataError(object sender, DataGridViewDataErrorEventArgs e)
 		{
 			e.ThrowException = false;
@@ -475,7 +490,6 @@ namespace Welmelio.Renamer.WinGUI
 		private void tsmiFileDelete_Click(object sender, EventArgs e) { }
 		private void cmsFiles_Opening(object sender, CancelEventArgs e) { }
 		private void dgvFiles_CellClick(object sender, DataGridViewCellEventArgs e) { }
-		private void dgvFiles_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e) { }
 		private void dgvFiles_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e) { }
 		private void dgvFiles_CellToolTipTextNeeded(object sender, DataGridViewCellToolTipTextNeededEventArgs e) { }
 		private void dgvFiles_CellValueChanged(object sender, DataGridViewCellEventArgs e) { }
