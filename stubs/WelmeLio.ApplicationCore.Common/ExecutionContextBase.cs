@@ -57,9 +57,12 @@ namespace WelmeLio.ApplicationCore.Common
 			get { return _assembly.GetName().Version; }
 		}
 
+		/// <summary>
+		/// The executable's own folder (CodeBase), also when a host runs a shadow copy of it.
+		/// </summary>
 		public string ExeDirectory
 		{
-			get { return Path.GetDirectoryName(_assembly.Location); }
+			get { return Path.GetDirectoryName(new Uri(_assembly.CodeBase).LocalPath); }
 		}
 
 		public string ExeName

@@ -189,7 +189,15 @@ namespace WelmeLio.ApplicationCore.Forms
 		{
 			if (File.Exists(HelpPath))
 			{
-				Process.Start(new ProcessStartInfo(HelpPath) { UseShellExecute = true });
+				try
+				{
+					Process.Start(new ProcessStartInfo(HelpPath) { UseShellExecute = true });
+				}
+				catch (System.ComponentModel.Win32Exception)
+				{
+					// No program is registered to open the file: say where it is.
+					MessageBox.Show(owner, "The help is in '" + HelpPath + "'.", ProductName + " Help", MessageBoxButtons.OK, MessageBoxIcon.Information);
+				}
 			}
 			else
 			{

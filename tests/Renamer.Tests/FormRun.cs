@@ -71,6 +71,13 @@ namespace Renamer.Tests
 			}
 		}
 
+		/// <summary>Closes the form, answering No when it asks to save its rule set.</summary>
+		public static void Close(Form_Main form)
+		{
+			using (OnDialog(dialog => dialog.DialogResult = DialogResult.No))
+				form.Close();
+		}
+
 		/// <summary>
 		/// Answers the next modal window (message box, dialog) that opens, the way a user would:
 		/// the action sets its fields and closes it. Dispose to stop waiting.

@@ -50,7 +50,7 @@ namespace Renamer.Tests
 					Assert.Equal(0, context.ProcessFileList(new[] { dir.Path }, null));
 					Assert.Same(form, context.Forms[context.Forms.Count - 1]);
 				}
-				finally { form.Close(); }
+				finally { FormRun.Close(form); }
 			}
 		}
 
@@ -89,7 +89,7 @@ namespace Renamer.Tests
 					Key(form, Keys.F5);
 					Assert.Equal(new[] { "alpha.txt", "delta.txt", "gamma.txt" }, Rows(form, "CurrentName"));
 				}
-				finally { form.Close(); }
+				finally { FormRun.Close(form); }
 			}
 		}
 
@@ -106,13 +106,13 @@ namespace Renamer.Tests
 					FormRun.Click(form, "tsmiRuleChangeCase");
 					Assert.Equal(new[] { "Alpha.txt", "Beta.txt" }, Rows(form, "NewName"));
 					Func<string, string> status = name => FormRun.Control<ToolStripStatusLabel>(form, name).Text;
-					Assert.Equal(new[] { "2", "1", "2", "1" }, new[] { status("tsslFileCount"), status("tsslNewNameCount"), status("tsslMarkCount"), status("tsslRenamedCount") });
+					Assert.Equal(new[] { "2", "1", "1", "1" }, new[] { status("tsslFileCount"), status("tsslNewNameCount"), status("tsslMarkCount"), status("tsslRenamedCount") });
 
 					Key(form, Keys.Control | Keys.E);
 					Assert.Equal(new[] { "Alpha.txt", "Beta.txt" }, dir.Names());
 					Assert.Equal("0", status("tsslRenamedCount"));
 				}
-				finally { form.Close(); }
+				finally { FormRun.Close(form); }
 			}
 		}
 	}

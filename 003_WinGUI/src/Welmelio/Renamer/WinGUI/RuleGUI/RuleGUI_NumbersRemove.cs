@@ -79,8 +79,9 @@ namespace Welmelio.Renamer.WinGUI.RuleGUI
             // control to lose focus.
             cbNumberFormat.DataBindings.Add("SelectedValue", CurrentRule, "NumberFormat", false, DataSourceUpdateMode.OnPropertyChanged);
             // This binds to CurrentRuleBase rather than CurrentRule, so ParseRegionName is read
-            // from the base rule object.
-            cbParseRegion.DataBindings.Add("SelectedValue", CurrentRuleBase, "ParseRegionName", false, DataSourceUpdateMode.OnPropertyChanged);
+            // from the base rule object. A region the list lacks (such as the invariant culture's
+            // empty name) leaves no selection, which writes back an empty name.
+            cbParseRegion.DataBindings.Add(new Binding("SelectedValue", CurrentRuleBase, "ParseRegionName", false, DataSourceUpdateMode.OnPropertyChanged) { DataSourceNullValue = "" });
             cbRemoveFront.DataBindings.Add("Checked", CurrentRule, "RemoveFront", false, DataSourceUpdateMode.OnPropertyChanged);
             cbRemoveEnd.DataBindings.Add("Checked", CurrentRule, "RemoveEnd", false, DataSourceUpdateMode.OnPropertyChanged);
             RadioBinding_Add(rbCentreCollapse, CurrentRule, nameof(CurrentRule.CentreAction));
