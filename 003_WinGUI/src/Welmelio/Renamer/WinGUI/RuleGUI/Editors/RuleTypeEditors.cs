@@ -33,7 +33,7 @@ namespace Welmelio.Renamer.WinGUI.RuleGUI.Editors
 			s_bRegistered = true;
 
 			// The text position and the numbering sort open as nested settings.
-			TypeDescriptor.AddAttributes(typeof(AddTextAction), new TypeConverterAttribute(typeof(ExpandableObjectConverter)));
+			TypeDescriptor.AddAttributes(typeof(AddTextAction), new TypeConverterAttribute(typeof(PositionConverter)));
 			TypeDescriptor.AddAttributes(typeof(MemberComparer<RenameFile>), new TypeConverterAttribute(typeof(ExpandableObjectConverter)));
 			TypeDescriptor.AddAttributes(typeof(MemberComparer<RenameFile>.SortKey), new TypeConverterAttribute(typeof(ExpandableObjectConverter)));
 			// A sort key's member is picked from the members files can be sorted by.
@@ -62,6 +62,20 @@ namespace Welmelio.Renamer.WinGUI.RuleGUI.Editors
 				if (dlg.ShowDialog(iwOwner) != DialogResult.OK)
 					return null;
 				return dlg.DownloadLookupList();
+			}
+		}
+
+		/// <summary>
+		/// Shows a text position by its action and offset, and opens it as nested settings.
+		/// </summary>
+		private class PositionConverter : ExpandableObjectConverter
+		{
+			public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
+			{
+				AddTextAction ataValue = value as AddTextAction;
+				if (ataValue != null && destinationType == typeof(string))
+					return ataValue.TextAction + (ataValue.Offset != 0 ? ", offset " + ataValue.Offset : string.Empty);
+				return base.ConvertTo(context, culture, value, destinationType);
 			}
 		}
 
