@@ -101,5 +101,29 @@ namespace Renamer.Tests
 				Assert.Equal(expected, string.Join("|", t.Names()));
 			}
 		}
+
+		[Fact]
+		public void AddSpaceOnAClassWithoutAPatternLeavesTheOtherRulesToApply()
+		{
+			using (var t = new TempFolder())
+			{
+				foreach (string file in new[] { "ab.txt", "colour photo.txt" })
+					t.File(file);
+				SessionRun.Run(t.Path, SessionRun.Rules(new Rule_SpaceAdd { ExpandSource = CharacterClass.Spaces }, new Rule_TextAdd { Text = "X_" }));
+				Assert.Equal(new[] { "X_ab.txt", "X_colour photo.txt" }, t.Names());
+			}
+		}
+
+		[Fact]
+		public void BulkReplaceSkipsAnEntryWhosePatternDoesNotParse()
+		{
+			using (var t = new TempFolder())
+			{
+				t.File("colour photo.txt");
+				var rule = new Rule_TextReplaceBulk { SearchType = SearchOptions.Regular_Expression, LookupList = { new LookupEntry("(", "x"), new LookupEntry("colour", "color") } };
+				SessionRun.Run(t.Path, SessionRun.Rules(rule));
+				Assert.Equal("color photo.txt", t.Names().Single());
+			}
+		}
 	}
 }

@@ -93,7 +93,7 @@ namespace WelmeLio.Renamer.Engine.RuleProcessors
 					strPre = @"[^" + m_strSpecificChars.EscapeRegex() + @"]";
 					break;
 				default:
-					break;
+					return;
 			}
 
 			// What position are we meant to be dealing with?

@@ -44,7 +44,8 @@ namespace WelmeLio.Renamer.Engine.RuleProcessors
                 // Each lookup entry becomes its own expression, so a list of N entries costs N
                 // regex passes over every name.
                 reFind = TextHelper.CreateFindExpression(leEntry.Find, _bMatchCase, _bWholeWord, _soOptions);
-                _listRepace.Add(new KeyValuePair<Regex, string>(reFind, leEntry.Replace));
+                if (reFind != null)
+                    _listRepace.Add(new KeyValuePair<Regex, string>(reFind, leEntry.Replace));
             }
         }
     }
