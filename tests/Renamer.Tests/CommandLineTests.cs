@@ -17,7 +17,8 @@ namespace Renamer.Tests
 
 		private static readonly string[] Binaries = {
 			"Renamer.CommandLine.exe", "Renamer.Engine.dll", "WelmeLio.ApplicationCore.Common.dll", "WelmeLio.ApplicationCore.Console.dll",
-			"WelmeLio.Core.dll", "WelmeLio.Core.IO.dll", "WelmeLio.Core.Text.dll", "WelmeLio.Windows.API.dll", "ExifLib.dll", "UltraID3Lib.dll" };
+			"WelmeLio.Core.dll", "WelmeLio.Core.IO.dll", "WelmeLio.Core.Text.dll", "WelmeLio.Windows.API.dll", "ExifLib.dll", "UltraID3Lib.dll",
+			"MimeTypesMap.dll", "TagLibSharp.dll", "MetadataExtractor.dll", "XmpCore.dll" };
 
 		[Fact]
 		public void ProgramRefusesWithoutLicenceAndRenamesNothing()

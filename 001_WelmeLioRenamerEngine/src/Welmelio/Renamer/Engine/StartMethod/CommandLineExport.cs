@@ -95,6 +95,10 @@ namespace Welmelio.Renamer.Engine.StartMethod
                 CopyBinary(@"WelmeLio.Windows.API.dll");
                 CopyBinary(@"ExifLib.dll");
                 CopyBinary(@"UltraID3Lib.dll");
+                CopyBinary(@"MimeTypesMap.dll");
+                CopyBinary(@"TagLibSharp.dll");
+                CopyBinary(@"MetadataExtractor.dll");
+                CopyBinary(@"XmpCore.dll");
 
                 string strRulesPath = m_strDestDirectory + Path.DirectorySeparatorChar + m_strName + @".ruleset";
                 SaveRules(strRulesPath);
