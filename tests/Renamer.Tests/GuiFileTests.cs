@@ -127,8 +127,12 @@ namespace Renamer.Tests
 					FormRun.Click(form, "tsmiFileUnmarkSelected");
 					Assert.Equal(new[] { "alpha.txt" }, Marked(form));
 
-					// A click on the Mark cell ticks it.
-					Raise(Grid(form), "OnCellClick", new DataGridViewCellEventArgs(0, Row(form, "Gamma.txt").Index));
+					// A mouse click on the Mark cell ticks it, through the grid's own mouse handling.
+					Rectangle rcCell = Grid(form).GetCellDisplayRectangle(0, Row(form, "Gamma.txt").Index, false);
+					var meClick = new MouseEventArgs(MouseButtons.Left, 1, rcCell.X + rcCell.Width / 2, rcCell.Y + rcCell.Height / 2, 0);
+					foreach (string method in new[] { "OnMouseDown", "OnMouseClick", "OnMouseUp" })
+						Raise(Grid(form), method, meClick);
+					Assert.True((bool)Row(form, "Gamma.txt").Cells[0].EditedFormattedValue);
 					Assert.Equal(new[] { "Gamma.txt", "alpha.txt" }, Marked(form));
 					Assert.Equal(new[] { "2", "1" }, new[] { Status(form, "tsslMarkCount"), Status(form, "tsslRenamedCount") });
 

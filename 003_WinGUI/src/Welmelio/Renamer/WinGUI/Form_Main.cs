@@ -62,6 +62,8 @@ namespace Welmelio.Renamer.WinGUI
 			m_fsSession.RuleSet = new RuleSet();
 
 			dgvFiles.AutoGenerateColumns = false;
+			// The Mark cell is ticked by dgvFiles_CellClick alone; the check box cell does not toggle itself too.
+			dgvhMarkRename.ReadOnly = true;
 			dgvFiles.DataSource = m_flvcFiles;
 			cbAppyTo.SelectedIndex = (int)m_fsSession.PhysicalFiles.EntityFilter;
 			nudSubDirDeapth.Enabled = cbIncludeSubDirs.Checked;
