@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using WelmeLio.Core.IO.FileTags;
 using WelmeLio.Renamer.Engine;
 using WelmeLio.Renamer.Engine.Rules;
+using Welmelio.Renamer.Engine.Shared;
 using Welmelio.Renamer.WinGUI;
 using Xunit;
 
@@ -58,6 +59,9 @@ namespace Renamer.Tests
 					FormRun.Click(form, "tsmiNewRuleSet");
 					Assert.Equal(("New Rule Set", 0, 0), (Title(form), Set(form).Rules.Count, List(form).Items.Count));
 					Assert.Equal(new[] { "alpha.txt" }, NewNames(form));
+					// The current-rule panel lets go of the old set's rule.
+					var panel = FormRun.Control<SplitContainer>(form, "scRules").Panel2;
+					Assert.DoesNotContain(panel.Controls.Cast<Control>(), c => c.Visible);
 
 					// The open button lists the saved sets; choosing one attaches it and re-applies it.
 					var open = FormRun.Control<ToolStripDropDownButton>(form, "tsbRuleSetOpen");
@@ -67,6 +71,12 @@ namespace Renamer.Tests
 					FormRun.Settle(form);
 					Assert.Equal((name, file), (Title(form), Set(form).FileName));
 					Assert.Equal(new[] { "Alpha.txt" }, NewNames(form));
+					Assert.DoesNotContain(panel.Controls.Cast<Control>(), c => c.Visible);
+					// A rule of the opened set, once selected, is edited in the panel.
+					List(form).Items[0].Selected = true;
+					((Rule_ChangeCase)panel.Controls.OfType<PropertyGrid>().Single(g => g.Visible).SelectedObject).NewCase = CaseChange.Upper;
+					FormRun.Settle(form);
+					Assert.Equal(new[] { "ALPHA.txt" }, NewNames(form));
 
 					// Save writes to the set's own file without asking.
 					FormRun.Click(form, "tsbReverseText");

@@ -411,6 +411,8 @@ namespace Welmelio.Renamer.WinGUI
 			m_rsShown.RuleChanged += RuleSet_RuleChanged;
 			m_rsShown.RulesCleared += RuleSet_RulesCleared;
 			RefreshRuleList();
+			// Clearing the list raises no selection change under Mono, so the panel lets go of the old set's rule here.
+			ShowCurrentRule(null);
 		}
 
 		private void OpenRuleSet(string strFileName)
