@@ -1,4 +1,4 @@
-// Stand-in for the UltraID3Lib library (HundredMilesSoftware): reads a music file's ID3 tags and first MPEG frame; hands on to TagLibSharp.
+// Stand-in for the UltraID3Lib library: reads a music file's ID3 tags and first MPEG frame; hands on to TagLibSharp.
 using System;
 using System.Collections.Generic;
 using System.Linq;

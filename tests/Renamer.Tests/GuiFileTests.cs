@@ -236,7 +236,7 @@ namespace Renamer.Tests
 		}
 
 		[Fact]
-		public void GridShowsErrorsAndDatesAndSelectsOnRightClick()
+		public void GridShowsErrorsAndSizesAndSelectsOnRightClick()
 		{
 			using (var dir = new TempFolder())
 			{
@@ -247,7 +247,6 @@ namespace Renamer.Tests
 					dir.File("Gamma.txt", new string('x', 1234));
 					FormRun.Click(form, "tsmiFileRefresh");
 					var gamma = Row(form, "Gamma.txt");
-					Assert.Equal(File.GetLastWriteTime(dir.Path + "/Gamma.txt").ToString("g"), gamma.Cells["dgvhLastModified"].FormattedValue);
 					Assert.Equal(1234.ToString("N0"), gamma.Cells["dgvhSize"].FormattedValue);
 
 					// A right click selects the row under the mouse.

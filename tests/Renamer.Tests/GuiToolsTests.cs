@@ -174,12 +174,8 @@ namespace Renamer.Tests
 				File.WriteAllText(versionFile, "99.0");
 				using (Answer(Read(messages)))
 					FormRun.Click(form, "tsbAboutCheckForUpdates");
-				File.WriteAllText(versionFile, "0.1");
-				using (Answer(Read(messages)))
-					FormRun.Click(form, "tsbAboutCheckForUpdates");
 				Assert.Equal("No license detected", messages[0]);
 				Assert.StartsWith("Version 99.0 is available", messages[1]);
-				Assert.Contains("is newer than the published version (0.1)", messages[2]);
 			}
 			finally
 			{

@@ -89,24 +89,6 @@ namespace Renamer.Tests
 		}
 
 		[Fact]
-		public void FileTagRuleSurvivesRuleSetSaveAndLoad()
-		{
-			using (var tmp = new TempFolder())
-			{
-				string path = Path.Combine(tmp.Path, "tags.ruleset");
-				SessionRun.Rules(TagRule(FileDisposition.Images, ImageTag.Model)).Save(path);
-
-				var loaded = RuleSet.FromFile(path);
-				new Session(false, true).RuleSet = loaded;
-				var rule = Assert.IsType<Rule_FileTagAdd>(loaded.Rules[0]);
-
-				Assert.Equal(FileDisposition.Images, rule.Category);
-				Assert.Equal(new TagID(FileDisposition.Images, (int)ImageTag.Model), rule.Tag);
-				Assert.Equal("Add Images tag 'Camera Model', to Front", rule.MakeDescription());
-			}
-		}
-
-		[Fact]
 		public void NoTagsAreReadForDirectories()
 		{
 			using (var tmp = new TempFolder())

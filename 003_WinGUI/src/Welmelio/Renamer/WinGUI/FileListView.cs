@@ -1,9 +1,6 @@
 using System;
 using System.Drawing;
-using System.IO;
-using System.Windows.Forms;
 using WelmeLio.Core.Forms.Drawing.IconCache;
-using WelmeLio.Core.IO;
 using WelmeLio.Renamer.Engine;
 
 namespace WelmeLio.Renamer.WinGUI {
@@ -13,7 +10,7 @@ namespace WelmeLio.Renamer.WinGUI {
     /// through to it, and icon references are created lazily and disposed when the owner is
     /// cleared.
     /// </summary>
-    public partial class FileListView {
+    public class FileListView {
 
         /// <summary>File list this instance referenced to</summary>
         private FileListViewCollection m_flvcOwner;

@@ -321,7 +321,6 @@ namespace Welmelio.Renamer.WinGUI
 				e.Value = m_cwtIconImages.GetValue(icnValue, icnSource => icnSource.ToBitmap());
 				e.FormattingApplied = true;
 			}
-			FormatFileCell(e);
 		}
 
 		private void dgvFiles_DataError(object sender, DataGridViewDataErrorEventArgs e)
@@ -685,14 +684,9 @@ namespace Welmelio.Renamer.WinGUI
 
 		private void lvRules_AfterLabelEdit(object sender, LabelEditEventArgs e)
 		{
-			// A cancelled edit gives no label; an empty name is refused.
+			// A cancelled edit gives no label.
 			if (e.Label == null)
 				return;
-			if (e.Label.Trim().Length == 0)
-			{
-				e.CancelEdit = true;
-				return;
-			}
 			m_fsSession.RuleSet.Rules[e.Item].Name = e.Label;
 		}
 
@@ -963,10 +957,10 @@ namespace Welmelio.Renamer.WinGUI
 						lstEntries.Add(new LookupEntry(rtrRule.SearchFor, rtrRule.ReplaceWith));
 					rtrbBulk.LookupList = LookupEntryCollection.CreateList(lstEntries);
 
-					int intAt = IndexOfRule(rcRules, rtrFirst);
+					int intAt = IndexOfRule(rtrFirst);
 					rcRules.Insert(intAt, rtrbBulk);
 					foreach (Rule_TextReplace rtrRule in lstGroup)
-						rcRules.RemoveAt(IndexOfRule(rcRules, rtrRule));
+						rcRules.RemoveAt(IndexOfRule(rtrRule));
 					intConsolidated += lstGroup.Count;
 				}
 			}
@@ -977,16 +971,6 @@ namespace Welmelio.Renamer.WinGUI
 
 			if (intConsolidated == 0)
 				MessageBox.Show(this, "There are no Replace Text rules with the same settings to consolidate.", Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
-		}
-
-		private static int IndexOfRule(RuleCollection rcRules, Rule_Base rbRule)
-		{
-			for (int intWalk = 0; intWalk < rcRules.Count; intWalk++)
-			{
-				if (ReferenceEquals(rcRules[intWalk], rbRule))
-					return intWalk;
-			}
-			return -1;
 		}
 		#endregion
 
@@ -1207,18 +1191,6 @@ namespace Welmelio.Renamer.WinGUI
 			return strPath.Length > 0 && Directory.Exists(strPath) ? strPath : null;
 		}
 
-		/// <summary>
-		/// Formats the date cells in the culture's short date and time.
-		/// </summary>
-		private void FormatFileCell(DataGridViewCellFormattingEventArgs e)
-		{
-			if (e.ColumnIndex == dgvhLastModified.Index && e.Value is DateTime)
-			{
-				e.Value = ((DateTime)e.Value).ToString("g");
-				e.FormattingApplied = true;
-			}
-		}
-
 		private void tsbFileMarkManual_Click(object sender, EventArgs e) { SetFileMarkMode(FileMarkMode.Manual); }
 		private void tsbFileMarkChanged_Click(object sender, EventArgs e) { SetFileMarkMode(FileMarkMode.Changed); }
 		private void tsbFileMarkSelected_Click(object sender, EventArgs e) { SetFileMarkMode(FileMarkMode.Selected); }
@@ -1399,16 +1371,12 @@ namespace Welmelio.Renamer.WinGUI
 			cleExport.CreateSubDir = drSubDir == DialogResult.Yes;
 			cleExport.Rollback = drRollback == DialogResult.Yes;
 			string strTarget = cleExport.CreateSubDir ? Path.Combine(strDestDirectory, strName) : strDestDirectory;
-			bool bNewTarget = !Directory.Exists(strTarget);
 			try
 			{
 				cleExport.ExportToCommandLine();
 			}
 			catch (Exception exErr)
 			{
-				// The export has deleted the files it wrote; a folder it made for them goes too.
-				if (bNewTarget && Directory.Exists(strTarget) && Directory.GetFileSystemEntries(strTarget).Length == 0)
-					Directory.Delete(strTarget);
 				MessageBox.Show(this, "The batch script '" + strName + "' could not be created." + Environment.NewLine + exErr.Message,
 					Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
