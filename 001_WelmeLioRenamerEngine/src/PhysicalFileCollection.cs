@@ -16,6 +16,8 @@ namespace WelmeLio.Renamer.Engine
         /// </summary>
         private static ulong
             s_ulNextFileID = 1;
+        private static readonly object
+            s_objNextFileIDLock = new object();
 
         private readonly Session
             _sessionParent;
@@ -206,7 +208,8 @@ namespace WelmeLio.Renamer.Engine
                 pfItem.Owner = this;
                 // Hands out a new ID on every add, so adding the same file twice gives it two
                 // separate entries.
-                pfItem.ID = s_ulNextFileID++;
+                lock (s_objNextFileIDLock)
+                    pfItem.ID = s_ulNextFileID++;
                 pfItem.RenameFile = null;
                 _lstFiles.Add(pfItem);
                 _dictFiles.Add(pfItem.ID, pfItem);

@@ -105,7 +105,7 @@ namespace WelmeLio.Renamer.Engine
                     // When conflicts are resolved, each file in a clash gets a suffix taken from
                     // its place in the conflict list. The second file in the list, for example,
                     // turns "a.txt" into "a_v2.txt".
-                    if (_sttNewNameState == Status.Changed_Resolve)
+                    if (NewNameState == Status.Changed_Resolve)
                     {
                         int intIndex = _rfcOwner.Session.Conflicts.IndexOf(_NewLocalPath, this);
                         if (intIndex != -1)
@@ -281,6 +281,7 @@ namespace WelmeLio.Renamer.Engine
         {
             _bUpdateState = true;
             _strNewName = null;
+            _intNewNameLength = -1;
         }
 
         /// <summary>

@@ -164,6 +164,8 @@ namespace WelmeLio.Renamer.Engine
             // than leaving them at -1.
             _intChangeCount = 0;
             _intRenameCount = 0;
+            // Files added after this are marked, so the mark count is worked out again.
+            _intMarkCount = -1;
         }
 
         internal RenameFile _Add(PhysicalFile pfNew)

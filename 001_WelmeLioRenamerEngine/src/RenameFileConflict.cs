@@ -168,8 +168,9 @@ namespace WelmeLio.Renamer.Engine
 
         public void Clear()
         {
-            // Leaves TotalConflicts and LastTotalChange as they are.
+            // Leaves LastTotalChange as it is.
             _dictConflict.Clear();
+            _intTotalConflicts = 0;
         }
 
         public override string ToString()

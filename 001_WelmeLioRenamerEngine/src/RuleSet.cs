@@ -360,7 +360,7 @@ namespace WelmeLio.Renamer.Engine
 
 			// Forces the ".ruleset" extension whatever was given, e.g. "C:\Sets\music.xml" becomes
 			// "C:\Sets\music.ruleset".
-			return strPath + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(strFileName) + ".ruleset";
+			return Path.Combine(strPath, Path.GetFileNameWithoutExtension(strFileName) + ".ruleset");
 		}
 		#endregion
 

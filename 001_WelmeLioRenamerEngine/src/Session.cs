@@ -493,8 +493,8 @@ namespace WelmeLio.Renamer.Engine {
 
 		internal void _BGTPhysical_RefreshEnd(bool bComplete){
 			if(bComplete){
-				// Needs an attached rule set; a null rule set here throws.
-				_rcRules.FileListHasChanged();
+				if(_rcRules != null)
+					_rcRules.FileListHasChanged();
 				OnFileRefreshEnd(true);
 				ApplyRulesStart();
 			}else{
@@ -524,7 +524,8 @@ namespace WelmeLio.Renamer.Engine {
 
 		internal void _BGTLocal_RefreshEnd(bool bComplete){
 			if(bComplete){
-				_rcRules.FileListHasChanged();
+				if(_rcRules != null)
+					_rcRules.FileListHasChanged();
 				OnFileRefreshEnd(false);
 				ApplyRulesStart();
 			}else{
@@ -550,6 +551,9 @@ namespace WelmeLio.Renamer.Engine {
 				// Tags load only after names are computed; once tags finish, another name pass
 				// runs using them.
 				LoadTagsStart();
+			}else{
+				// A stopped pass lets go of the hold taken in OnApplyRulesBegin.
+				RenameFilesRelease();
 			}
 		}
 

@@ -25,13 +25,15 @@ namespace Renamer.Tests
 		}
 
 		[Theory]
-		[InlineData(false, RenameFile.Status.Changed_Conflict, "a1.txt|a2.txt|b.txt")]
-		[InlineData(true, RenameFile.Status.Changed_Resolve, "a_v1.txt|a_v2.txt|b.txt")]
-		public void SameNewNameIsFlaggedAndRenamedOnlyWhenResolved(bool resolve, RenameFile.Status state, string expected)
+		[InlineData(false, "a.txt|a.txt", RenameFile.Status.Changed_Conflict, "a1.txt|a2.txt|b.txt")]
+		[InlineData(true, "a_v1.txt|a_v2.txt", RenameFile.Status.Changed_Resolve, "a_v1.txt|a_v2.txt|b.txt")]
+		public void SameNewNameIsFlaggedAndRenamedOnlyWhenResolved(bool resolve, string newNames, RenameFile.Status state, string expected)
 		{
 			using (var t = new TempFolder())
 			{
 				Session session = Prepare(t, resolve);
+				// New names read before the states still follow the states.
+				Assert.Equal(newNames, string.Join("|", new[] { "a1.txt", "a2.txt" }.Select(n => Find(session, n).NewName).OrderBy(n => n, System.StringComparer.Ordinal)));
 				Assert.Equal(state, Find(session, "a2.txt").NewNameState);
 				Assert.Equal(RenameFile.Status.Changed, Find(session, "b3.txt").NewNameState);
 				session.GetRenameJobList().RenameFiles(Monitor.Empty);
@@ -50,6 +52,19 @@ namespace Renamer.Tests
 				session.GetRenameJobList().RenameFiles(Monitor.Empty);
 				Assert.Equal("a.txt|a2.txt|b.txt", string.Join("|", t.Names()));
 			}
+		}
+
+		[Fact]
+		public void ClearedConflictTableCountsClashesAnew()
+		{
+			var conflicts = new RenameFileConflict();
+			for (int intPass = 0; intPass < 2; intPass++)
+			{
+				conflicts.Clear();
+				conflicts.AddFile("a.txt", null);
+				conflicts.AddFile("a.txt", null);
+			}
+			Assert.Equal(1, conflicts.TotalConflicts);
 		}
 	}
 }

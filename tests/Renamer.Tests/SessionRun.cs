@@ -59,9 +59,9 @@ namespace Renamer.Tests
 		/// <summary>Scans, loads tags and applies the rules, as Execute does; renames nothing.</summary>
 		public static Session Prepare(string folder, RuleSet rules, string filter = null,
 			PhysicalFileCollection.FileSystemFilter entities = PhysicalFileCollection.FileSystemFilter.Files,
-			int depth = -1, bool resolve = false)
+			int depth = -1, bool resolve = false, bool longNames = true)
 		{
-			var session = new Session(false, true);
+			var session = new Session(false, longNames);
 			session.RuleSet = rules;
 			session.PhysicalFiles.EntityFilter = entities;
 			session.PhysicalFiles.SubDirectoryDeapth = depth;
@@ -77,9 +77,9 @@ namespace Renamer.Tests
 		/// <summary>The whole run: prepare, then rename the job list (rolling back on errors when asked).</summary>
 		public static RenameJobCollection Run(string folder, RuleSet rules, string filter = null,
 			PhysicalFileCollection.FileSystemFilter entities = PhysicalFileCollection.FileSystemFilter.Files,
-			int depth = -1, bool resolve = false, bool rollback = false)
+			int depth = -1, bool resolve = false, bool rollback = false, bool longNames = true)
 		{
-			var session = Prepare(folder, rules, filter, entities, depth, resolve);
+			var session = Prepare(folder, rules, filter, entities, depth, resolve, longNames);
 			var jobs = session.GetRenameJobList();
 			jobs.RenameFiles(Monitor.Empty);
 			if (jobs.ErroredCount > 0 & rollback)

@@ -45,6 +45,34 @@ namespace Renamer.Tests
 				Assert.True(named.Wait(s_tsWait));
 				Assert.Equal(NewNames(SessionRun.Prepare(t.Path, SessionRun.Rules(new Rule_NumbersRemove(), new Rule_ChangeCase { NewCase = CaseChange.Upper }))), NewNames(session));
 				Assert.Equal("A.txt|B.txt", NewNames(session));
+
+				// A pass stopped part way by a new one lets go of its hold on the change notices.
+				int changed = 0;
+				bool restarted = false;
+				session.RulesApplyNames += (s, e) => { if (!restarted) { restarted = true; session.ApplyRulesStart(); } };
+				session.ApplyRulesStart();
+				Assert.True(named.Wait(s_tsWait));
+				session.RenameFilesChanged += (s, e) => Interlocked.Increment(ref changed);
+				session.RenameFiles[0].Marked = false;
+				Assert.True(SpinWait.SpinUntil(() => changed > 0, 5000));
+			}
+		}
+
+		[Fact]
+		public void WorkerThreadRefreshesWithoutARuleSet()
+		{
+			using (var t = new TempFolder())
+			{
+				t.File("a.txt");
+				t.File("b.doc");
+				var session = new Session(true, true);
+				var refreshed = new SemaphoreSlim(0);
+				session.FileRefreshEnd += (s, e) => refreshed.Release();
+				session.PhysicalFiles.RootDirectory = t.Path;
+				Assert.True(refreshed.Wait(s_tsWait));
+				session.FileFilter.Filter = "*.txt";
+				Assert.True(refreshed.Wait(s_tsWait));
+				Assert.Equal(1, session.RenameFiles.Count);
 			}
 		}
 	}

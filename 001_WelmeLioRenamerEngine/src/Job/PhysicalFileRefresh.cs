@@ -71,7 +71,7 @@ namespace WelmeLio.Renamer.Engine.Job
 		}
 		
 		/// <summary>
-		/// Standard-path scanner. Depth 0 is the root; recursion stops once depth passes the
+		/// Standard-path scanner. Depth 0 is the root; recursion stops once depth reaches the
 		/// clamped target.
 		/// </summary>
 		private void Directory_AddS(IMonitor imTask, string strPath, int intDepth)
@@ -151,7 +151,7 @@ namespace WelmeLio.Renamer.Engine.Job
 					}
 
 					// Add Depth //
-					if (intDepth <= intTargetDeapth)
+					if (intDepth < intTargetDeapth)
 						Directory_AddS(imTask, aryDirs[intNext].FullName, intDepth + 1);
 				}
 			}
@@ -168,7 +168,7 @@ namespace WelmeLio.Renamer.Engine.Job
 			if (!imTask.IsExecuting())
 				return;
 
-			// Unlike the standard scanner, files are only taken while the depth is within the
+			// As in the standard scanner, files are only taken while the depth is within the
 			// target.
 			var bScanFiles = ((_fsfFilter == PhysicalFileCollection.FileSystemFilter.Files) && (intDepth <= intTargetDeapth));
 			var bScanDir = ((_fsfFilter == PhysicalFileCollection.FileSystemFilter.Directories) && (intDepth <= intTargetDeapth));

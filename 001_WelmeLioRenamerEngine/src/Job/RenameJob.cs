@@ -77,7 +77,7 @@ namespace WelmeLio.Renamer.Engine.Job
 
 		/// <summary>
 		/// Only a successful Execute is reversed. The status is refreshed even when nothing was
-		/// rolled back, and a failed move back is swallowed.
+		/// rolled back; a failed move back is logged and kept in Error, and false is returned.
 		/// </summary>
 		public bool Rollback()
 		{
@@ -94,7 +94,11 @@ namespace WelmeLio.Renamer.Engine.Job
 					this.m_bRenamed = false;
 					bReturn = true;
 				}
-				catch (Exception) { }
+				catch (Exception excError)
+				{
+					WelmeLio.Core.Architecture.Logging.AppLog.Output.WriteError("Rolling back file", excError);
+					this.m_expError = excError;
+				}
 			}
 
 			// Update Status //

@@ -147,7 +147,14 @@ namespace WelmeLio.Renamer.Engine.RuleProcessors
                             break;
                     }
                     // add to buffer
-                    m_sbBuffer.AppendFormat(m_ciFormatRegion, m_strFormat, dtDateTime);
+                    try
+                    {
+                        m_sbBuffer.AppendFormat(m_ciFormatRegion, m_strFormat, dtDateTime);
+                    }
+                    catch (FormatException)
+                    {
+                        m_sbBuffer.Append("???");
+                    }
                 }
                 else
                 {   // no change, just add the original date

@@ -190,18 +190,19 @@ namespace WelmeLio.Renamer.Engine.RuleProcessors
 					else
 					{
 						// With no numeric replacement, only Replace writes the replacement text;
-						// every other action appends nothing, so the matched number is dropped
-						// from the name.
+						// every other action keeps the matched number as it is.
 						switch (m_roAction)
 						{
 							case Rules.Rule_NumbersReplace.ReplaceOperation.Keep_Match:
 								// Leave as is.
+								m_sbBuffer.Append(strFind);
 								break;
 							case Rules.Rule_NumbersReplace.ReplaceOperation.Add:
 							case Rules.Rule_NumbersReplace.ReplaceOperation.Subtract:
 							case Rules.Rule_NumbersReplace.ReplaceOperation.Multiply:
 							case Rules.Rule_NumbersReplace.ReplaceOperation.Divide:
 								// Leave as is.
+								m_sbBuffer.Append(strFind);
 								break;
 							case Rules.Rule_NumbersReplace.ReplaceOperation.Replace:
 								// Replace the number with the specified text.
@@ -260,12 +261,16 @@ namespace WelmeLio.Renamer.Engine.RuleProcessors
 			{
 				case NumberFormat.Whole:
 					// Builds a composite format such as "{0:000}" for three digits, which pads 7
-					// to "007".
+					// to "007"; with no digits set it is "{0:0}", so the number is still whole.
 					m_sbBuffer.Append("{0");
 					if (m_nDigits > 0)
 					{
 						m_sbBuffer.Append(":");
 						m_sbBuffer.Append('0', m_nDigits);
+					}
+					else
+					{
+						m_sbBuffer.Append(":0");
 					}
 					m_sbBuffer.Append("}");
 					break;

@@ -68,9 +68,11 @@ namespace WelmeLio.Renamer.Engine.RuleProcessors
 			if (!string.IsNullOrEmpty(m_strTrim))
 			{
 				m_acTrim			= m_strTrim.ToCharArray();
-				// The lookarounds keep runs touching either end of the name out of the centre
-				// pass, so front and end trimming stay independent.
-				m_reCentre			= new Regex(@"(?<!^)[" + m_strTrim.EscapeRegex() + @"]+(?!$)", RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.Singleline);
+				// The lookarounds need another character on both sides, which keeps runs touching
+				// either end of the name out of the centre pass, so front and end trimming stay
+				// independent.
+				string strTrim		= m_strTrim.EscapeRegex();
+				m_reCentre			= new Regex(@"(?<=[^" + strTrim + @"])[" + strTrim + @"]+(?=[^" + strTrim + @"])", RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.Singleline);
 			}
 		}
 	}

@@ -98,16 +98,19 @@ namespace WelmeLio.Renamer.Engine.RuleProcessors
 			}
 
 			// Loop for all the split parts
+			bool bFirst = true;
 			for (int i = 0; i < m_lstIndices.Count; i++)
 			{
 				int nPos = m_lstIndices[i];
 				// Indices outside the parts are skipped, so an invalid position never throws.
 				if (InRange(nPos, astrParts.Length))
 				{
-					if (m_sbBuffer.Length > 0)
+					// A separator goes before every part but the first, even an empty one.
+					if (!bFirst)
 					{
 						m_sbBuffer.Append(m_strSplitOn);
 					}
+					bFirst = false;
 					m_sbBuffer.Append(astrParts[nPos]);
 				}
 			}

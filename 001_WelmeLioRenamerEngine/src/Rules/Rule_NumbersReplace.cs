@@ -366,8 +366,7 @@ namespace WelmeLio.Renamer.Engine.Rules
         if (!Object.Equals(m_strNumberReplace, value))
         {
           m_strNumberReplace = value;
-          // Parsed with FormatRegionCulture; changing FormatRegionName later does not re-parse, so
-          // NumberReplace can reflect the culture in use at the time of this set.
+          // Parsed with FormatRegionCulture; changing FormatRegionName later parses it again.
           m_decReplace = UpdateReplaceNumber();
           NotifyRuleChanged();
         }
@@ -463,6 +462,7 @@ namespace WelmeLio.Renamer.Engine.Rules
           }
 
           m_strFormatRegion = m_ciFormatRegion.Name;
+          m_decReplace = UpdateReplaceNumber();
           NotifyRuleChanged();
         }
       }

@@ -20,10 +20,10 @@ public static class TextHelper
         if(!bMatchCase)
             roOptions |= RegexOptions.IgnoreCase;
 
-        // Word boundaries wrap the whole pattern; for regular-expression input they sit outside
-        // any alternation the user wrote.
+        // Word boundaries wrap the whole pattern in a non-capturing group, so for
+        // regular-expression input they sit outside any alternation the user wrote.
         if(bWholeWord)
-            sbBuilder.Append(@"\b");
+            sbBuilder.Append(@"\b(?:");
 
         switch(soOptions)
         {
@@ -40,7 +40,7 @@ public static class TextHelper
         }
 
         if(bWholeWord)
-            sbBuilder.Append(@"\b");
+            sbBuilder.Append(@")\b");
 
         // A pattern that does not parse, which can happen with the user's own regular expression,
         // gives null instead of an exception, and callers must check for it.

@@ -25,6 +25,9 @@ namespace WelmeLio.Renamer.WinGUI {
         private IIconReference m_ihFileCurrent;
         private IIconReference m_ihFileNew;
 
+        /// <summary>The name the current icon was loaded for.</summary>
+        private string m_strCurrentIconName;
+
         /// <summary>
         /// Creates a new instance of the FileListView object using the specified rename file.
         /// </summary>
@@ -68,8 +71,13 @@ namespace WelmeLio.Renamer.WinGUI {
                 // Loaded lazily on first read and cached for the life of the ownership; a null
                 // result from the owner is retried on every read.
                 // Requires an owner to have been set; with a null owner this throws on first
-                // access.
+                // access. A rename to another name loads the icon again.
+                if(m_ihFileCurrent != null && !object.Equals(m_strCurrentIconName, m_fiCurrentFile.CurrentName)) {
+                    m_ihFileCurrent.Dispose();
+                    m_ihFileCurrent = null;
+                }
                 if(m_ihFileCurrent == null) {
+                    m_strCurrentIconName = m_fiCurrentFile.CurrentName;
                     if(m_fiCurrentFile.Physical.IsFile()) {
                         m_ihFileCurrent = m_flvcOwner._GetFileIcon(m_fiCurrentFile.CurrentName);
                     } else {
