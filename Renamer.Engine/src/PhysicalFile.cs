@@ -22,7 +22,7 @@ namespace WelmeLio.Renamer.Engine {
 		private DateTime m_dtLastAccessed;
 		private DateTime m_dtLastModified;
 		private FileDisposition _fdCategory = FileDisposition.Unknown;
-		private TagValueCollection _tdcTagValues;
+		private TagValueCollection _tvcTagValues;
 		private RenameFile _rnAscociated;
 
 		internal PhysicalFile(string strRootPath, int intDepth, FileSystemInfo fsiSource) {
@@ -90,19 +90,19 @@ namespace WelmeLio.Renamer.Engine {
 		public TagValueCollection TagValues {
 			get {
 				lock(m_objLock)
-					return _tdcTagValues;
+					return _tvcTagValues;
 			}
 			// A replaced collection loses its descriptors; empty collections are stored as null,
 			// so readers see either null or at least one value.
 			internal set {
 				lock(m_objLock) {
-					if(!Equals(_tdcTagValues, value)) {
-						if(_tdcTagValues != null) {
-							_tdcTagValues.Descriptors = null;
-							_tdcTagValues = null;
+					if(!Equals(_tvcTagValues, value)) {
+						if(_tvcTagValues != null) {
+							_tvcTagValues.Descriptors = null;
+							_tvcTagValues = null;
 						}
 						if(value != null && value.Count > 0)
-							_tdcTagValues = value;
+							_tvcTagValues = value;
 					}
 				}
 			}
@@ -139,7 +139,7 @@ namespace WelmeLio.Renamer.Engine {
 
 		internal TagValueCollection GetTags() {
 			lock(m_objLock)
-				return _tdcTagValues == null ? null : new TagValueCollection(_tdcTagValues);
+				return _tvcTagValues == null ? null : new TagValueCollection(_tvcTagValues);
 		}
 
 		private string _RootPath => m_pfcOwner == null ? string.Empty : m_pfcOwner.RootDirectory;

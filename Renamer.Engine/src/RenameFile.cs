@@ -342,12 +342,12 @@ namespace WelmeLio.Renamer.Engine
         /// Puts "_v" and the number in front of the extension. For "photo.jpg" with 3, this gives
         /// "photo_v3.jpg".
         /// </summary>
-        private string MakeVersionedName(string fileName, int fileIndex)
+        private string MakeVersionedName(string fileName, int versionNumber)
         {
             StringBuilder builderName = new StringBuilder();
             builderName.Append(Path.GetFileNameWithoutExtension(fileName));
             builderName.Append("_v");
-            builderName.Append(fileIndex);
+            builderName.Append(versionNumber);
             builderName.Append(Path.GetExtension(fileName));
             return builderName.ToString();
         }

@@ -152,7 +152,7 @@ namespace WelmeLio.Renamer.Engine {
 				if(_mlRenameFileSortMembers == null){
 					_mlRenameFileSortMembers = new MemberList<RenameFile>();
 					_mlRenameFileSortMembers.Add(null, "<Not Sorted>");
-					_mlRenameFileSortMembers.Add("*", "<Random>");
+					_mlRenameFileSortMembers.Add(MemberList<RenameFile>.RandomKey, "<Random>");
 					_mlRenameFileSortMembers.Add("CurrentName", "Name");
 					_mlRenameFileSortMembers.Add("Physical.LocalPath", "Path");
 					_mlRenameFileSortMembers.Add("Physical.Depth", "Path Depth");
@@ -389,8 +389,8 @@ namespace WelmeLio.Renamer.Engine {
 		}
 
 		public void ApplyRulesDirect() {
-			var jriPhysicalRefresh = new RulesUpdateNames(this);
-			jriPhysicalRefresh.ExecuteRefresh(Monitor.Empty);
+			var jriUpdateNames = new RulesUpdateNames(this);
+			jriUpdateNames.ExecuteRefresh(Monitor.Empty);
 		}
 
 		/// <summary>
@@ -429,8 +429,8 @@ namespace WelmeLio.Renamer.Engine {
 				_physicalFiles.EntityFilter != PhysicalFileCollection.FileSystemFilter.Directories
 				&& _rcRules.TagsUsed.Count > 0
 			) {
-				var jriPhysicalRefresh = new PhysicalFileReadTags(this);
-				jriPhysicalRefresh.ExecuteReadTags(Monitor.Empty);
+				var jriReadTags = new PhysicalFileReadTags(this);
+				jriReadTags.ExecuteReadTags(Monitor.Empty);
 			}
 		}
 

@@ -8,15 +8,15 @@ namespace Welmelio.Renamer.Engine.Events;
 /// </summary>
 public class RuleSetChangedEventArgs : EventArgs
 {
-    private readonly RuleSet m_rfUpdate;
+    private readonly RuleSet m_rsUpdate;
 
-    internal RuleSetChangedEventArgs(RuleSet rfUpdate)
+    internal RuleSetChangedEventArgs(RuleSet rsUpdate)
     {
-        m_rfUpdate = rfUpdate;
+        m_rsUpdate = rsUpdate;
     }
 
     public RuleSet Item
     {
-        get { return m_rfUpdate; }
+        get { return m_rsUpdate; }
     }
 }

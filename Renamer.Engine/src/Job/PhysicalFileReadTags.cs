@@ -106,9 +106,9 @@ namespace WelmeLio.Renamer.Engine.Job
             {
 				foreach (var tid in tdcRules.TagIDs())
                 {
-					AudioTag tid2 = (AudioTag)tid.ID;
+					AudioTag tag = (AudioTag)tid.ID;
 
-					switch (tid2)
+					switch (tag)
 					{
 						case AudioTag.Title:
 							tvcValues.Add(FileDisposition.Music, AudioTag.Title).Value = uidRead.Title;

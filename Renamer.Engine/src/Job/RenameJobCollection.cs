@@ -12,13 +12,13 @@ namespace WelmeLio.Renamer.Engine.Job
 	{
 		public class		RenameFileEventArgs : EventArgs
 		{
-			private readonly RenameJobCollection	m_rfcOwner;
+			private readonly RenameJobCollection	m_rjcOwner;
 			private int		m_intIndex;
 			private bool	m_bProceed;
 	
-			internal RenameFileEventArgs(RenameJobCollection rfcOwner)
+			internal RenameFileEventArgs(RenameJobCollection rjcOwner)
 			{
-				this.m_rfcOwner = rfcOwner;
+				this.m_rjcOwner = rjcOwner;
 				// The index starts at -1, so Item is not valid before the first SetState.
 				this.SetState(-1);
 			}
@@ -33,7 +33,7 @@ namespace WelmeLio.Renamer.Engine.Job
 
 			public RenameJob Item
 			{
-				get { return this.m_rfcOwner[this.m_intIndex]; }
+				get { return this.m_rjcOwner[this.m_intIndex]; }
 			}
 
 			public bool Proceed

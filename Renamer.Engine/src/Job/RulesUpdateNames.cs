@@ -21,7 +21,7 @@ namespace WelmeLio.Renamer.Engine.Job
 				_fsTarget._BGTRules_NameUpdateBegin();
 				RenameFileCollection rfcFiles = _fsTarget.RenameFiles;
 				ProcessorExecutor pxExecute = _fsTarget.RuleSet.GetProcessor(rfcFiles);
-				ProcessorContext pfcContext = new ProcessorContext(rfcFiles);
+				ProcessorContext pcContext = new ProcessorContext(rfcFiles);
 				imTask.Initialise(rfcFiles.Count);
 
 				// Checking IsExecuting on each pass lets a cancel stop the loop between files.
@@ -29,7 +29,7 @@ namespace WelmeLio.Renamer.Engine.Job
 				{
 					imTask.UpdateProgress(i + 1);
 					RenameFile rfUpdate = rfcFiles[i];
-					pfcContext.MoveTo(i);
+					pcContext.MoveTo(i);
 					RenameFile.Status enumState;
 					// With no rules to run, each file keeps its current name and is marked as
 					// unchanged.
@@ -38,7 +38,7 @@ namespace WelmeLio.Renamer.Engine.Job
 						// The state is read before NewName is assigned, so the session receives
 						// the state the file had prior to this update.
 						enumState = rfUpdate.NewNameState;
-						rfUpdate.NewName = pxExecute.Execute(pfcContext);
+						rfUpdate.NewName = pxExecute.Execute(pcContext);
 					}
 					else
 					{

@@ -12,11 +12,11 @@ namespace Welmelio.Renamer.Engine.Processor;
 /// </summary>
 public class TaskRefreshFilesLocal : TaskBase
 {
-    private readonly LocalFileRefresh _pfrRefresh;
+    private readonly LocalFileRefresh _lfrRefresh;
 
     internal TaskRefreshFilesLocal(Session fsSource)
     {
-        _pfrRefresh = new LocalFileRefresh(fsSource);
+        _lfrRefresh = new LocalFileRefresh(fsSource);
     }
 
     protected override void ExecuteTask(IMonitor tmManager)
@@ -24,7 +24,7 @@ public class TaskRefreshFilesLocal : TaskBase
         // Priority is restored after the run because the same executor thread runs the next queued
         // task.
         Thread.CurrentThread.Priority = ThreadPriority.BelowNormal;
-        _pfrRefresh.ExecuteRefresh(tmManager);
+        _lfrRefresh.ExecuteRefresh(tmManager);
         Thread.CurrentThread.Priority = ThreadPriority.Normal;
     }
 }

@@ -77,9 +77,9 @@ public class ProcessorExecutor
     private void MakePrePostRegex()
     {
         // The null character is dropped from the set before it goes into the character class.
-        string strTemp = new string(Path.GetInvalidFileNameChars()).Replace("\x00", string.Empty);
+        string strInvalidChars = new string(Path.GetInvalidFileNameChars()).Replace("\x00", string.Empty);
 
         _rePreProcess = new Regex(@"[\u0060\u00B4]", RegexOptions.Compiled);
-        _rePostProcess = new Regex("[" + Regex.Escape(strTemp) + "]", RegexOptions.Compiled);
+        _rePostProcess = new Regex("[" + Regex.Escape(strInvalidChars) + "]", RegexOptions.Compiled);
     }
 }

@@ -91,7 +91,7 @@ namespace WelmeLio.Renamer.Engine.RuleProcessors
             m_sbBuffer.Append("}");
             m_strFormat = m_sbBuffer.ToString();
             // create file index map
-            RenameFile[] m_arrFiles = Files._GetFileArray();
+            RenameFile[] arrFiles = Files._GetFileArray();
             int nIndex = 0;
             if (m_bResetOnDirChange)
             {   // add directory as the first level of the sort
@@ -103,15 +103,15 @@ namespace WelmeLio.Renamer.Engine.RuleProcessors
             m_mcSorter.Resolve(Session.RenameFileSortMembers);
             // The sort is run on a copy of the file array; the map below converts each file's
             // original Index into its rank.
-            Array.Sort(m_arrFiles, m_mcSorter);
-            m_aintIndexMap = new int[m_arrFiles.Length];
+            Array.Sort(arrFiles, m_mcSorter);
+            m_aintIndexMap = new int[arrFiles.Length];
             if (m_bResetOnDirChange)
             {   // reset index on each new directory
                 int nMapIndex = 0;
                 string strLastDir = string.Empty;
-                while (nIndex < m_arrFiles.Length)
+                while (nIndex < arrFiles.Length)
                 {
-                    RenameFile rfItem = m_arrFiles[nIndex];
+                    RenameFile rfItem = arrFiles[nIndex];
                     // Files are grouped by directory through the sort, so restarting whenever the
                     // path changes, ignoring case, numbers each folder from zero.
                     if (string.Compare(rfItem.Physical.LocalPath, strLastDir, StringComparison.OrdinalIgnoreCase) != 0)
@@ -126,9 +126,9 @@ namespace WelmeLio.Renamer.Engine.RuleProcessors
             }
             else
             {   // just number all the files
-                while (nIndex < m_arrFiles.Length)
+                while (nIndex < arrFiles.Length)
                 {
-                    m_aintIndexMap[m_arrFiles[nIndex].Index] = nIndex;
+                    m_aintIndexMap[arrFiles[nIndex].Index] = nIndex;
                     nIndex++;
                 }
             }

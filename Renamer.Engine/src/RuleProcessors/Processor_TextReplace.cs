@@ -13,7 +13,7 @@ namespace WelmeLio.Renamer.Engine.RuleProcessors
 		private readonly bool							_bWholeWord;
 		private readonly SearchOptions					_soOptions;
 
-		private System.Text.RegularExpressions.Regex		_reExpand;
+		private System.Text.RegularExpressions.Regex		_reFind;
 
 		public Processor_TextReplace(RenameFileCollection rfcFiles, Rules.Rule_TextReplace rbBuild) : base(rfcFiles, rbBuild)
 		{
@@ -31,16 +31,16 @@ namespace WelmeLio.Renamer.Engine.RuleProcessors
 			string strResult = strSource;
 
 			// Empty search text leaves the name unchanged.
-			if (_strSearchFor.Length > 0 && _reExpand != null)
+			if (_strSearchFor.Length > 0 && _reFind != null)
 			{
-				strResult = _reExpand.Replace(strSource, _strReplaceWith);
+				strResult = _reFind.Replace(strSource, _strReplaceWith);
 			}
 			return strResult;
 		}
 
 		private void Initialize()
 		{
-			_reExpand = TextHelper.CreateFindExpression(_strSearchFor, _bMatchCase, _bWholeWord, _soOptions);
+			_reFind = TextHelper.CreateFindExpression(_strSearchFor, _bMatchCase, _bWholeWord, _soOptions);
 		}
 	}
 }

@@ -19,7 +19,7 @@ namespace WelmeLio.Renamer.Engine.Rules
 
 		//
 
-		private	Rule_Base	m_rcOwner;
+		private	Rule_Base	m_rbOwner;
 		private	Action		m_actTextAction;
 		private int			m_nOffset;
 
@@ -45,8 +45,8 @@ namespace WelmeLio.Renamer.Engine.Rules
 		[XmlIgnore()]
 		public Rule_Base Owner
 		{
-			get { return this.m_rcOwner; }
-			internal set { this.m_rcOwner = value; }
+			get { return this.m_rbOwner; }
+			internal set { this.m_rbOwner = value; }
 		}
 
 		public Action TextAction
@@ -230,8 +230,8 @@ namespace WelmeLio.Renamer.Engine.Rules
 
 		private void NotifyOwner()
 		{
-			if (this.m_rcOwner != null)
-				this.m_rcOwner.NotifyRuleChanged();
+			if (this.m_rbOwner != null)
+				this.m_rbOwner.NotifyRuleChanged();
 		}
 	}
 }
