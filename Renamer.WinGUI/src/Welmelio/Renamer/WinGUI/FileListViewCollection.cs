@@ -74,13 +74,13 @@ namespace WelmeLio.Renamer.WinGUI
             // sized by Status.Count and the entries follow the enum order.
             m_aimgState = new System.Drawing.Image[(int)RenameFile.Status.Count];
 
-            m_aimgState[0] = Welmelio.Renamer.WinGUI.Properties.Resources.ArrangeSideBySideHS;
-            m_aimgState[1] = Welmelio.Renamer.WinGUI.Properties.Resources.FormRunHS;
-            m_aimgState[2] = Welmelio.Renamer.WinGUI.Properties.Resources.FormRunHS;
-            m_aimgState[3] = Welmelio.Renamer.WinGUI.Properties.Resources.FormRunHS;
-            m_aimgState[4] = Welmelio.Renamer.WinGUI.Properties.Resources.ConflictHS;
-            m_aimgState[5] = Welmelio.Renamer.WinGUI.Properties.Resources.TaskHS;
-            m_aimgState[6] = Welmelio.Renamer.WinGUI.Properties.Resources.DeleteHS;
+            m_aimgState[(int)RenameFile.Status.SameName] = Welmelio.Renamer.WinGUI.Properties.Resources.ArrangeSideBySideHS;
+            m_aimgState[(int)RenameFile.Status.Changed] = Welmelio.Renamer.WinGUI.Properties.Resources.FormRunHS;
+            m_aimgState[(int)RenameFile.Status.Changed_Single] = Welmelio.Renamer.WinGUI.Properties.Resources.FormRunHS;
+            m_aimgState[(int)RenameFile.Status.Changed_Resolve] = Welmelio.Renamer.WinGUI.Properties.Resources.FormRunHS;
+            m_aimgState[(int)RenameFile.Status.Changed_Conflict] = Welmelio.Renamer.WinGUI.Properties.Resources.ConflictHS;
+            m_aimgState[(int)RenameFile.Status.Renamed] = Welmelio.Renamer.WinGUI.Properties.Resources.TaskHS;
+            m_aimgState[(int)RenameFile.Status.Renamed_Error] = Welmelio.Renamer.WinGUI.Properties.Resources.DeleteHS;
         }
 
         /// <summary>
@@ -176,7 +176,7 @@ namespace WelmeLio.Renamer.WinGUI
         /// </summary>
         public void MarkFiles(int[] aintFileIndexes)
         {
-            int intDecode;
+            int intFileIndex;
 
             // Clearing first makes the given indexes the whole marked set rather than adding to
             // it.
@@ -185,10 +185,10 @@ namespace WelmeLio.Renamer.WinGUI
             // Set the new marks
             for (int i=0;i<aintFileIndexes.Length;i++)
             {
-                intDecode = aintFileIndexes[i];
+                intFileIndex = aintFileIndexes[i];
                 // Every index must lie in 0..Count-1 or the indexer throws, which leaves the
                 // earlier marks already changed.
-                this[intDecode].Marked = true;    // Marks the file as marked
+                this[intFileIndex].Marked = true;    // Marks the file as marked
             }
         }
 

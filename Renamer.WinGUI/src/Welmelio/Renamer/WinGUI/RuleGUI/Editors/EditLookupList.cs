@@ -99,9 +99,8 @@ namespace Welmelio.Renamer.WinGUI.RuleGUI.Editors
             Column colKey = _tblLookupList.Columns["Find Value"];
             Column colValue = _tblLookupList.Columns["Replace Value"];
 
-            var lookupEntryCollection = LookupEntryCollection.CreateList(_tblLookupList.Rows.Select(
+            return LookupEntryCollection.CreateList(_tblLookupList.Rows.Select(
                 row => new LookupEntry(_tblLookupList.GetFormatedValue(row, colKey), _tblLookupList.GetFormatedValue(row, colValue))));
-            return lookupEntryCollection;
         }
 
         private void Form_ReplaceLookup_Load(object sender, EventArgs e)
